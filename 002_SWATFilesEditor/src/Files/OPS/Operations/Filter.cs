@@ -1,0 +1,26 @@
+namespace SWATFilesEditor.Files.OPS.Operations
+{
+    /// <summary>
+    /// Fields start at columns 20 (an i4 integer), 29, 36 and 49. FILTER_I is the only integer
+    /// field, so only it is compared as an integer.
+    /// </summary>
+    public sealed class Filter : MGTOperation
+    {
+        public Filter(int lineNumber, IParameterDataSource dataSource)
+            : base(lineNumber, dataSource)
+        {
+            Parameters.AddNewParameter("FILTER_I", lineNumber, 0x14, "i4");
+            Parameters.AddNewParameter("FILTER_RATIO", lineNumber, 0x1D, "f6.2");
+            Parameters.AddNewParameter("FILTER_CON", lineNumber, 0x24, "f12.5");
+            Parameters.AddNewParameter("FILTER_CH", lineNumber, 0x31, "f6.2");
+        }
+
+        public override OperationType OperationType
+        {
+            get
+            {
+                return Files.OPS.Operations.OperationType.Filter;
+            }
+        }
+    }
+}

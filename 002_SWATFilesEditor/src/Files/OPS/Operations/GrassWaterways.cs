@@ -1,0 +1,28 @@
+namespace SWATFilesEditor.Files.OPS.Operations
+{
+    /// <summary>
+    /// Seven fields, at columns 20 (i4), 29, 36, 49, 56, 68 and 77. This type uses every slot of
+    /// the shared layout.
+    /// </summary>
+    public sealed class GrassWaterways : MGTOperation
+    {
+        public GrassWaterways(int lineNumber, IParameterDataSource dataSource) : base(lineNumber, dataSource)
+        {            
+            Parameters.AddNewParameter("GWATI", lineNumber, 0x14, "i4");
+            Parameters.AddNewParameter("GWATN", lineNumber, 0x1D, "f6.2");
+            Parameters.AddNewParameter("GWATSPCON", lineNumber, 0x24, "f12.5");
+            Parameters.AddNewParameter("GWATD", lineNumber, 0x31, "f6.2");
+            Parameters.AddNewParameter("GWATW", lineNumber, 0x38, "f11.5");
+            Parameters.AddNewParameter("GWATL", lineNumber, 0x44, "f8.2");
+            Parameters.AddNewParameter("GWATS", lineNumber, 0x4D, "f6.2");
+        }
+
+        public override OperationType OperationType
+        {
+            get
+            {
+                return Files.OPS.Operations.OperationType.GrassWaterways;
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace SWATFilesEditor.Files.OPS.Operations
+{
+    /// <summary>
+    /// Residue management adds an integer flag at column 20 and a float at column 36.
+    /// </summary>
+    public sealed class ResidueManagment : MGTOperation
+    {
+        public ResidueManagment(int lineNumber, IParameterDataSource dataSource)
+            : base(lineNumber, dataSource)
+        {
+            Parameters.AddNewParameter("SO_RES_FLAG", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("SO_RES", lineNumber, 36, "f12.5");
+        }
+
+        /// <summary>
+        /// Fixed by the class instead of parsed from the line.
+        /// </summary>
+        public override OperationType OperationType
+        {
+            get { return OperationType.ResidueManagment; }
+        }
+    }
+}

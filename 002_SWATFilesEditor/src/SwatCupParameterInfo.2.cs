@@ -1,0 +1,12 @@
+namespace SWATFilesEditor
+{
+   /// <summary>
+   /// Holds no members.
+   /// </summary>
+   public class SwatCupParameterInfo
+   {
+      public SwatCupParameterInfo()
+      {
+      }
+   }
+}
