@@ -24,6 +24,14 @@ namespace ModelintoColibration
             {
                 return;
             }
+            Convert();
+        }
+
+        /// <summary>
+        /// Turns model.in in the working directory into calibration.cal there.
+        /// </summary>
+        internal static void Convert()
+        {
             DataTable excelTable = ReadExcel();
             string[] separator = new[] { "," ,"-"};
             fileAdd = Environment.CurrentDirectory;

@@ -180,12 +180,12 @@ namespace SWATFilesEditor
         /// <summary>
         /// Adds a new parameter to the ParameterDictionary
         /// </summary>
-        /// <param name="usePositionAsColumn">Sets/Gets whether to interpret the position value as a column number instead of
+        /// <param name="paramIsFunction">Sets/Gets whether to interpret the position value as a column number instead of
         /// a character position.</param>
-        public Parameter AddNewParameter(string parameterName, int lineNumber, int position, string f90Format, bool usePositionAsColumn)
+        public Parameter AddNewParameter(string parameterName, int lineNumber, int position, string f90Format = "", bool paramIsFunction = false)
         {
             // Line and position are one-based here, as the Parameter constructor expects.
-            var parameter = new Parameter(this.dataSource, lineNumber, position, f90Format, usePositionAsColumn);
+            var parameter = new Parameter(this.dataSource, lineNumber, position, f90Format, paramIsFunction);
             Add(parameterName, parameter);
             return parameter;
         }

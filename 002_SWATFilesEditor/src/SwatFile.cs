@@ -280,7 +280,7 @@ namespace SWATFilesEditor
                     }
                     // Float maps to double, Int to int and all others to string, so the filter's
                     // comparisons follow the parameter's declared type.
-                    var cols = l.ConvertAll(p => new DataColumn(p.Item1, p.Item2.ValueType == ParameterValueType.Float ? typeof(double) : (p.Item2.ValueType == ParameterValueType.Int ? typeof(int) : typeof(string))));
+                    var cols = l.ConvertAll(p => new DataColumn(p.Item1, p.Item2.ValueType == ParameterValueType.Float ? typeof(double) : (p.Item2.ValueType == ParameterValueType.Integer ? typeof(int) : typeof(string))));
                     tbl.Columns.AddRange(cols.ToArray());
 
                     DataRow row = tbl.NewRow();

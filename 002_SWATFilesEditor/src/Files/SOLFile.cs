@@ -1,7 +1,5 @@
 using System;
-using Jalmevio.SWEdit.RilData;
 using Jalmevio.SWEdit.Utils;
-using SWATFilesEditor.Extensions;
 
 namespace SWATFilesEditor.Files
 {

@@ -1,4 +1,3 @@
-using SWATFilesEditor.Extensions;
 
 namespace SWATFilesEditor.Files
 {

@@ -28,6 +28,7 @@ namespace SWATFilesEditor.Files.Management.Operations
         ReleaseOrImpound,
         ContinuousFertilization,
         ContinuousPesticide,
-        Burn
+        Burn,
+        Null = EndOfYearRotationFlag
     };
 }

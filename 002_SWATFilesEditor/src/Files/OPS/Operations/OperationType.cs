@@ -22,6 +22,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
         GrassWaterways,
         PlantParameterUpdate,
         ResidueManagment,
-        GenericConservationPractice
+        GenericConservationPractice,
+        None = EndOfOperationsFileFlag
     }
 }
