@@ -485,6 +485,11 @@ namespace SWATFilesEditor
                             s = new Files.PEST_DATFile(fileName);
                             break;
                         }
+                        else if (nameNoExt == "till")
+                        {
+                            s = new Files.TILL_DAT(fileName);
+                            break;
+                        }
                     }
                     break;
                 case ".gw":
