@@ -1,4 +1,3 @@
-
 namespace SWATFilesEditor.Files
 {
     public class SWQFile : SwatFile
