@@ -1,6 +1,7 @@
 using Excel;
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -75,8 +76,8 @@ namespace ModelintoColibration
                 {
 
                         // Lines starting with "r" hold a fraction that becomes a percentage: 0.15
-                        // becomes "15.00". Parsing and formatting follow the current culture.
-                        temp2 = (double.Parse(temp2)*100).ToString("F2");
+                        // becomes "15.00". Parsing and formatting use the invariant culture.
+                        temp2 = (double.Parse(temp2, CultureInfo.InvariantCulture)*100).ToString("F2", CultureInfo.InvariantCulture);
 
                 }
                 var line2 = line.Split(new string[] {"__"}, StringSplitOptions.None);

@@ -84,6 +84,7 @@ namespace SWAT.Tests
             Assert.StartsWith("cn_f\tabsval\t75\t", rows[0]);
             Assert.StartsWith("cn_f\tpctchg\t15.00\t", rows[1]);
             Assert.StartsWith("cn_f\tabschg\t-2\t", rows[2]);
+            Samples.InCommaCulture(() => Assert.StartsWith("cn_f\tpctchg\t15.00\t", Rows("r__CN2.mgt 0.15")[0]));
         }
 
         [Fact]

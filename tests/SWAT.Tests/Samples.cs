@@ -1,3 +1,4 @@
+using System.Globalization;
 using SWATFilesEditor;
 
 namespace SWAT.Tests
@@ -12,6 +13,24 @@ namespace SWAT.Tests
         public static string Folder()
         {
             return Directory.CreateTempSubdirectory().FullName;
+        }
+
+        /// <summary>Runs <paramref name="run"/> under a culture whose decimal separator is a comma.</summary>
+        public static void InCommaCulture(Action run)
+        {
+            CultureInfo old = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = old;
+            }
         }
 
         public static string Write(string folder, string name, params string[] lines)
