@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace SWATFilesEditor
@@ -53,13 +54,13 @@ namespace SWATFilesEditor
                case ParameterValueType.Char:
                   return base.Value;
                case ParameterValueType.Integer:
-                  return int.Parse(base.Value).ToString();
+                  return int.Parse(base.Value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                case ParameterValueType.Float:
                   {
-                     float val = float.Parse(base.Value);
+                     float val = float.Parse(base.Value, CultureInfo.InvariantCulture);
                      // Float values without a precision in the format are shown with 6 decimals,
                      // e.g. "0.5" becomes "0.500000".
-                     return val.ToString("F" + (FloatPrecisionLength > 0? FloatPrecisionLength.ToString() : "6"));
+                     return val.ToString("F" + (FloatPrecisionLength > 0? FloatPrecisionLength.ToString() : "6"), CultureInfo.InvariantCulture);
                   }
                default:
                   return base.Value;
@@ -77,12 +78,12 @@ namespace SWATFilesEditor
                case ParameterValueType.Integer:
                   // Integer input may have decimals and is rounded with banker's rounding, e.g.
                   // "2.5" stores "2" and "3.5" stores "4".
-                  base.Value = ((int)Math.Round(double.Parse(value))).ToString();
+                  base.Value = ((int)Math.Round(double.Parse(value, CultureInfo.InvariantCulture))).ToString(CultureInfo.InvariantCulture);
                   return;
                case ParameterValueType.Float:
                   {
-                     float val = float.Parse(value);
-                     base.Value = val.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"));
+                     float val = float.Parse(value, CultureInfo.InvariantCulture);
+                     base.Value = val.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"), CultureInfo.InvariantCulture);
                      return;
                   }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace SWATFilesEditor
@@ -88,11 +89,11 @@ namespace SWATFilesEditor
                     case ParameterValueType.Char:
                         return base.Value;
                     case ParameterValueType.Integer:
-                        int parsedInt = int.Parse(base.Value);
-                        return parsedInt.ToString();
+                        int parsedInt = int.Parse(base.Value, CultureInfo.InvariantCulture);
+                        return parsedInt.ToString(CultureInfo.InvariantCulture);
                     case ParameterValueType.Float:
-                        float parsedFloat = float.Parse(base.Value);
-                        return parsedFloat.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"));
+                        float parsedFloat = float.Parse(base.Value, CultureInfo.InvariantCulture);
+                        return parsedFloat.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"), CultureInfo.InvariantCulture);
                     default:
                         return base.Value;
                 }
@@ -108,15 +109,15 @@ namespace SWATFilesEditor
                     case ParameterValueType.Integer:
                         // Parsed as double and rounded, so "3.6" is written as 4. Math.Round sends
                         // halves to the even neighbour, so "2.5" gives 2.
-                        int parsedInt = (int)Math.Round(double.Parse(value));
-                        base.Value = parsedInt.ToString();
+                        int parsedInt = (int)Math.Round(double.Parse(value, CultureInfo.InvariantCulture));
+                        base.Value = parsedInt.ToString(CultureInfo.InvariantCulture);
                         break;
                     case ParameterValueType.Float:
-                        float parsedFloat = float.Parse(value);
+                        float parsedFloat = float.Parse(value, CultureInfo.InvariantCulture);
                         // The formatted text must still fit Length or the base setter throws.
                         // Example: with f8.3, 12345 becomes "12345.000", nine characters, and is
                         // rejected.
-                        base.Value = parsedFloat.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"));
+                        base.Value = parsedFloat.ToString("F" + (FloatPrecisionLength > 0 ? FloatPrecisionLength.ToString() : "6"), CultureInfo.InvariantCulture);
                         break;
                     default:
                         break;

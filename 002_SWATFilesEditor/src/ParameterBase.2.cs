@@ -140,9 +140,9 @@ namespace SWATFilesEditor
                   if (position >= item.Length)
                      throw new ParameterValueIsUnSpecifiedException(string.Format("Cannot read the value of parameter{0}, there is no value set for this parameter in the file!", " " + Name));
 
-                  // A line shorter than offset + Length yields a shorter value instead of
-                  // throwing.
-                  if (position + Length > item.Length)
+                  // A line shorter than offset + Length, or a field with no width, yields the rest
+                  // of the line instead of throwing.
+                  if (Length < 0 || position + Length > item.Length)
                      return item.Substring(position);
                   else
                      return item.Substring(position, Length);
@@ -209,11 +209,12 @@ namespace SWATFilesEditor
                   if (position >= item.Length)
                      throw new ParameterValueIsUnSpecifiedException(string.Format("Cannot read the value of parameter{0}, there is no value set for this parameter in the file!", " " + Name));
 
-                  if (position + Length > item.Length)
+                  if (Length < 0 || position + Length > item.Length)
                   {
                      // The value is right-aligned in its fixed-width field; ValidateValue ensures
-                     // Length - value.Length is never negative when Length is set.
-                     prefix = item.Substring(0, position) + new string(SpaceChar, Length - value.Length);
+                     // Length - value.Length is never negative when Length is set, and a field
+                     // with no width takes the rest of the line.
+                     prefix = item.Substring(0, position) + new string(SpaceChar, Math.Max(Length - value.Length, 0));
                      suffix = "";
                   }
                   else

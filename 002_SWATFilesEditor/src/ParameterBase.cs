@@ -148,10 +148,11 @@ namespace SWATFilesEditor
                 else
                 {
                     // Fixed-position mode: a start at or past the line end means the value is
-                    // absent. A field cut short by the line end returns what is left.
+                    // absent. A field cut short by the line end, or one with no width, returns what
+                    // is left.
                     if (position >= text_line.Length)
                         throw new ParameterValueIsUnSpecifiedException(String.Format("Cannot read the value of parameter{0}, there is no value set for this parameter in the file!", " " + Name));
-                    if (position + Length > text_line.Length)
+                    if (Length < 0 || position + Length > text_line.Length)
                         return text_line.Substring(position);
                     else
                         return text_line.Substring(position, Length);
@@ -217,10 +218,10 @@ namespace SWATFilesEditor
                             throw new ParameterValueIsUnSpecifiedException(String.Format("Cannot read the value of parameter{0}, there is no value set for this parameter in the file!", " " + Name));
                         // Right-aligns the value in a field of Length characters. Example: Length
                         // 8 and "1.5" give five spaces, then "1.5". A field running past the line
-                        // end has nothing after it to keep.
-                        if (position + Length > currentline.Length)
+                        // end, or one with no width, has nothing after it to keep.
+                        if (Length < 0 || position + Length > currentline.Length)
                         {
-                            firstpart = currentline.Substring(0, position) + new String(' ', Length - value.Length);
+                            firstpart = currentline.Substring(0, position) + new String(' ', Math.Max(Length - value.Length, 0));
                             lastpart = "";
                         }
                         else

@@ -27,11 +27,11 @@ namespace SWATFilesEditor
         public static FileMap.FileSystem.MemoryMappedFileSystem Storage { get; set; }
         public static FileMap.FileSystem.MemoryMappedFileSystem BackupStorage { get; set; }
         /// <summary>
-        /// Read and save both try the compressed form first; this flag is static, so one failed
-        /// decompress switches every later main-storage file to plain lines for the process.
+        /// Read tries the compressed form first; a failed decompress marks only this file as plain,
+        /// and save writes it back in the form it was read.
         /// </summary>
-        private static bool IsCompressedStorage = true; 
-        private static bool IsBackupCompressedStorage = true;
+        private bool IsCompressedStorage = true; 
+        private bool IsBackupCompressedStorage = true;
         private readonly bool IsBackupFile;
         /// <summary>
         /// True only when the name without extension is exactly nine digits, e.g. "000010001.hru";
@@ -79,10 +79,8 @@ namespace SWATFilesEditor
                 if (IsSwatNumberFile(this.FileName))
                 {
                     string DirName = Path.GetDirectoryName(fileName).ToLower();
-                    // Separators are stripped before the test, so both "...\backup" and
-                    // "...\backup\" count as backup folders. The check ignores case because the
-                    // name was lowered.
-                    IsBackupFile = DirName.Replace(Path.DirectorySeparatorChar.ToString(), "").EndsWith("backup");
+                    // Only a folder named "backup", in any case, counts as a backup folder.
+                    IsBackupFile = Path.GetFileName(DirName.TrimEnd(Path.DirectorySeparatorChar)) == "backup";
                     StorageFileName = Path.GetFileName(fileName);
                     if (!IsBackupFile)
                     {
@@ -150,8 +148,6 @@ namespace SWATFilesEditor
                     {
                         if (IsCompressedStorage)
                         {
-                            // Uses the shared flag as it stands now, so a fallback hit by another
-                            // file after this one was read also changes how this file is written.
                             Storage.WriteAllBytes(this.StorageFileName, CompressionHelper.Compress(lines));
                         }
                         else

@@ -265,8 +265,8 @@ namespace SWATFilesEditor
         public const string MockFileName = "{FC6FDBDC-2CC8-460D-B93B-88863C977BDE}";
 
         private SwatFileTitle title;
-        private static bool IsCompressedStorage = true;
-        private static bool IsBackupCompressedStorage = true;
+        private bool IsCompressedStorage = true;
+        private bool IsBackupCompressedStorage = true;
 
         public SwatFileTitle Title
         {
@@ -312,10 +312,9 @@ namespace SWATFilesEditor
             {
                 if (IsSwatNumberFile(this.FileName))
                 {
-                    // Separators are removed before the test, so "...\Backup\000010001.hru"
-                    // reduces to "...backup" and matches. Any folder whose name merely ends in
-                    // "backup" matches too.
-                    this.IsBackupFile = System.IO.Path.GetDirectoryName(fileName).ToLower().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "").EndsWith("backup");
+                    // Only a folder named "backup", in any case, such as "...\Backup\000010001.hru",
+                    // matches.
+                    this.IsBackupFile = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(fileName).ToLower().TrimEnd(System.IO.Path.DirectorySeparatorChar)) == "backup";
                     // Storage entries are keyed by the bare file name; the directory is dropped.
                     StorageFileName = System.IO.Path.GetFileName(fileName);
                     if (!IsBackupFile)
@@ -328,10 +327,7 @@ namespace SWATFilesEditor
                             }
                             catch
                             {
-                                // Both compression flags are static, so the first failed
-                                // decompression switches every later read, and every Save, for
-                                // that storage to plain text in the whole process. The flag is
-                                // never set back to true.
+                                // A failed decompression marks only this file as plain text.
                                 IsCompressedStorage = false;
                                 lines = Storage.ReadAllLines(StorageFileName);
                             }
@@ -384,9 +380,8 @@ namespace SWATFilesEditor
                 {
                     if (!IsBackupFile)
                     {
-                        // Compression on save follows the static flag as it stands now. A file
-                        // read as plain text after a failed decompression is therefore also
-                        // written back as plain text.
+                        // A file read as plain text after a failed decompression is written
+                        // back as plain text.
                         if (IsCompressedStorage)
                         {
                             Storage.WriteAllBytes(StorageFileName, Jalmevio.SWEdit.Utils.CompressionHelper.Compress(lines));

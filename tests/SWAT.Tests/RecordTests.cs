@@ -88,6 +88,8 @@ namespace SWAT.Tests
             Assert.Equal(new[] { "0.600", "0.380" }, Values(urban, "FIMP{1-2}"));
             Assert.Equal(new[] { "98.0" }, Values(urban, "URBCN2{2}"));
             Assert.Equal(new[] { "0.500000", "0.750000" }, Values(chm, "SOLPST{1-2}"));
+            Assert.Equal("The Specified pesticide number is out of range", Message(() => Values(chm, "SOLPST{3}")));
+            Assert.Equal("The Specified pesticide number is out of range", Message(() => Values(chm, "SOLPST{0}")));
             Assert.Equal("The Specified pesticide number is out of range", Message(() => Values(pest, "SKOC{3}")));
             Assert.Equal("There is no pesticide number specified!", Message(() => Values(pest, "SKOC")));
             Assert.Equal("URBAN number \"3\" does not exist, There are only (2) URBUN areas", Message(() => Values(urban, "FIMP{3}")));
@@ -160,6 +162,7 @@ namespace SWAT.Tests
             Assert.Equal(new[] { "1500.00000", "1800.00000", "1200.00000" }, Values(mgt, "HEAT_UNITS{[],1}"));
             Assert.Equal(new[] { "1800.00000", "1200.00000" }, Values(mgt, "HEAT_UNITS{2,1}"));
             Assert.Equal(new[] { "1500.00000", "1200.00000" }, Values(mgt, "HEAT_UNITS{[],1,PLANT_ID=52}"));
+            Samples.InCommaCulture(() => Assert.Equal(new[] { "1800.00000" }, Values(mgt, "HEAT_UNITS{[],1,HEAT_UNITS=1800}")));
             Assert.Equal(new[] { "0.00000" }, Values(mgt, "CNOP{[1],5}"));
             Assert.Equal(new[] { "75.000000" }, Values(mgt, "CN2"));
             Assert.StartsWith("The rotaion number \"3\" is ", Message(() => Values(mgt, "HEAT_UNITS{3,1}")));
@@ -206,6 +209,7 @@ namespace SWAT.Tests
             Assert.Equal(new[] { "1200.00000" }, Values(ops, "DRAIN_D{7,1,[],2}"));
             Assert.Equal(new[] { "1000.00000" }, Values(ops, "DRAIN_D{[],[],2001-2002,2}"));
             Assert.Equal(new[] { "1200.00000" }, Values(ops, "DRAIN_D{[],[],[],2,DRAIN_T=48}"));
+            Samples.InCommaCulture(() => Assert.Equal(new[] { "1200.00000" }, Values(ops, "DRAIN_D{[],[],[],2,DRAIN_T=48}")));
             Assert.Equal(new[] { "0.50000" }, Values(ops, "TERR_P{[],[],[],1}"));
             Assert.Equal("Operation filter \"DRAIN_T\" format is incorrect", Message(() => Values(ops, "DRAIN_D{[],[],[],2,DRAIN_T}")));
 

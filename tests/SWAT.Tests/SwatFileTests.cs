@@ -105,6 +105,14 @@ namespace SWAT.Tests
             Assert.Equal(" Ksat. (est.)      [mm/hr]:       12.50        7.50", SetAndSave(Sol(folder), "SOL_K(2)", "7.5", 11));
             Assert.Equal("   10.0   25   30.0", SetAndSave(res, "OFLOWMX(2)", "25", 16));
             Assert.Equal("0.800000", SwatFile.CreateFile(bsn).GetParameters("ESCO").Single().Value);
+            Samples.InCommaCulture(() => Assert.Equal("        0.700000    | ESCO : test", SetAndSave(bsn, "ESCO", "0.7", 0x0D)));
+
+            // A fixed position with no format reads and writes the rest of the line.
+            SwatFile wgnFile = SwatFile.CreateFile(wgn);
+            Parameter rest = new Parameter(wgnFile, 5, 8);
+            Assert.Equal("-5.25  3.50", rest.Value);
+            rest.Value = "9";
+            Assert.Equal("  1.50 9", wgnFile.Lines[4]);
         }
 
         [Fact]
@@ -175,13 +183,15 @@ namespace SWAT.Tests
                 compressed.Save();
                 Assert.Equal("0.500000", AlphaBf(StreamHelper.ReadAllLines(new MemoryStream(CompressionHelper.Decompress(storage.ReadAllBytes("000010001.gw"))))));
 
-                // Plain lines fail to decompress, and from then on the storage is read and written plain.
+                // Plain lines fail to decompress, so that file is read and written plain.
                 storage.WriteAllLines("000010002.gw", GwLines("0.1"));
                 SwatFile plain = SwatFile.CreateFile(Path.Combine(folder, "000010002.gw"));
                 Assert.Equal("0.100000", plain.GetParameters("ALPHA_BF").Single().Value);
                 plain.GetParameters("ALPHA_BF").Single().Value = "0.2";
                 plain.Save();
                 Assert.Equal("0.200000", AlphaBf(storage.ReadAllLines("000010002.gw")));
+                storage.WriteAllBytes("000010003.gw", CompressionHelper.Compress(GwLines("0.3")));
+                Assert.Equal("0.300000", SwatFile.CreateFile(Path.Combine(folder, "000010003.gw")).GetParameters("ALPHA_BF").Single().Value);
                 Assert.Empty(Directory.GetFiles(folder));
 
                 string bsn = Samples.Write(folder, "basins.bsn", Samples.Lines((0x0D, Samples.Labelled("0.950", "ESCO"))));
@@ -195,7 +205,7 @@ namespace SWAT.Tests
         }
 
         [Fact]
-        public void BackupStorage_HoldsNineDigitFilesOfAFolderEndingInBackup()
+        public void BackupStorage_HoldsNineDigitFilesOfAFolderNamedBackup()
         {
             var backup = new MemoryMappedFileSystem();
             SwatFile.BackupStorage = backup;

@@ -99,9 +99,8 @@ namespace SWATFilesEditor.Files
                 List<Parameter> res = new List<Parameter>();
                 foreach (var pestNumber in pestNumbers)
                 {
-                    // Checks only against the line count, not the offset 11, so a number close to
-                    // the end can still point past the file.
-                    if (pestNumber > this.Lines.Length)
+                    // The pesticide's line lies eleven lines below its number.
+                    if (pestNumber < 1 || pestNumber + 11 > this.Lines.Length)
                     {
                         throw new Exception("The Specified pesticide number is out of range");
                     }

@@ -78,8 +78,8 @@ namespace SWATFilesEditor.Files
         }
 
         /// <summary>
-        /// The category lists pesticide numbers, and each number is read from its own line. A
-        /// number greater than the file's line count throws.
+        /// The category lists pesticide numbers, and each number is read from its own line, eleven
+        /// lines below its number. A number below one or past the file's last line throws.
         /// </summary>
         public override Parameter[] GetParameters(SWATFilesEditor.ParameterInfo parameterInfo)
         {
@@ -90,7 +90,7 @@ namespace SWATFilesEditor.Files
             var retVal = new List<Parameter>();
             foreach (var index in pesticideIndices)
             {
-                if (index > this.Lines.Length) { throw new Exception("The Specified pesticide number is out of range"); }
+                if (index < 1 || index + 11 > this.Lines.Length) { throw new Exception("The Specified pesticide number is out of range"); }
                 retVal.Add(new PEST(index, this).Parameters[parameterInfo.Name]);
             }
             return retVal.ToArray();

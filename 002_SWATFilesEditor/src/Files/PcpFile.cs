@@ -91,12 +91,12 @@ namespace SWATFilesEditor.Files
         }
 
         /// <summary>
-        /// Produces 100 placeholder names, numbered 0 to 99, on line 0, used only for listing.
+        /// Produces 100 placeholder names, numbered 1 to 100, on line 0, used only for listing.
         /// </summary>
         public override List<Parameter> CreateMockParameters()
         {
             List<Parameter> result = new List<Parameter>();
-            for (int i = 0; i < 100; i++)
+            for (int i = 1; i <= 100; i++)
             {
                 result.Add(new Parameter(this, 0) { Name = string.Format("Precipitation({0})", i) });
             }

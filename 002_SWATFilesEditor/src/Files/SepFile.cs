@@ -61,7 +61,7 @@ namespace SWATFilesEditor.Files
                 parameters.AddNewParameter("COEFF_SLG2", 23, "f");
                 parameters.AddNewParameter("COEFF_NITR", 24, "f");
                 parameters.AddNewParameter("COEFF_DENITR", 25, "f");
-                parameters.AddNewParameter("COEFF_COEFF_PDISTRB", 26, "f");
+                parameters.AddNewParameter("COEFF_PDISTRB", 26, "f");
                 parameters.AddNewParameter("COEFF_PSORPMAX", 27, "f");
                 parameters.AddNewParameter("COEFF_SOLPSLP", 28, "f");
                 parameters.AddNewParameter("COEFF_SOLPINTC", 29, "f");

@@ -100,13 +100,13 @@ namespace SWATFilesEditor.Files
         }
 
         /// <summary>
-        /// Produces 100 placeholder columns, numbered 0 to 99, of each name, attached to line 0.
+        /// Produces 100 placeholder columns, numbered 1 to 100, of each name, attached to line 0.
         /// They carry names only and no file position.
         /// </summary>
         public override List<Parameter> CreateMockParameters()
         {
             List<Parameter> result = new List<Parameter>();
-            for (int i = 0; i < 100; i++)
+            for (int i = 1; i <= 100; i++)
             {
                 result.Add(new Parameter(this, 0) { Name = string.Format("MAXTEMP({0})", i) });
                 result.Add(new Parameter(this, 0) { Name = string.Format("MINTEMP({0})", i) });

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 using SWATFilesEditor.Files.Management.Operations;
 using SWATFilesEditor.Filtering;
@@ -78,7 +79,7 @@ namespace SWATFilesEditor.Files.Management
                                 }
                                 else if (parameter.ValueType == ParameterValueType.Float)
                                 {
-                                    if (float.Parse(parameter.Value) != float.Parse(binaryOperator.ParameterValue))
+                                    if (float.Parse(parameter.Value, CultureInfo.InvariantCulture) != float.Parse(binaryOperator.ParameterValue, CultureInfo.InvariantCulture))
                                         acceptOperation = false;
                                 }
                                 else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using SWATFilesEditor.Files.Management.Operations;
 using SWATFilesEditor.Filtering;
@@ -78,7 +79,7 @@ namespace SWATFilesEditor.Files.Management
                                 }
                                 else if (valueOfParameter.ValueType == ParameterValueType.Float)
                                 {
-                                    if (float.Parse(valueOfParameter.Value) != float.Parse(pbo.ParameterValue))
+                                    if (float.Parse(valueOfParameter.Value, CultureInfo.InvariantCulture) != float.Parse(pbo.ParameterValue, CultureInfo.InvariantCulture))
                                         validRow = false;
                                 }
                                 else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using SWATFilesEditor.Files.OPS.Operations;
 using SWATFilesEditor.Filtering;
@@ -191,8 +192,8 @@ namespace SWATFilesEditor.Files.OPS
                                 }
                                 else if (parameter.ValueType == ParameterValueType.Float)
                                 {
-                                    if (float.Parse(parameter.Value) !=
-                                        float.Parse(condition.ParameterValue))
+                                    if (float.Parse(parameter.Value, CultureInfo.InvariantCulture) !=
+                                        float.Parse(condition.ParameterValue, CultureInfo.InvariantCulture))
                                         isConditionTrue = false;
                                 }
                                 else

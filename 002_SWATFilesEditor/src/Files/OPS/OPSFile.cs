@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using SWATFilesEditor.Files.OPS.Operations;
 
@@ -165,8 +166,8 @@ namespace SWATFilesEditor.Files.OPS
                                 else if (parameter.ValueType == ParameterValueType.Float)
                                 {
                                     // Values are compared as parsed floats, so "1.5" matches
-                                    // "1.50000". Parsing uses the current culture.
-                                    if (float.Parse(parameter.Value) != float.Parse(filter.ParameterValue))
+                                    // "1.50000". Parsing uses the invariant culture.
+                                    if (float.Parse(parameter.Value, CultureInfo.InvariantCulture) != float.Parse(filter.ParameterValue, CultureInfo.InvariantCulture))
                                         filterResult = false;
                                 }
                                 else
