@@ -80,7 +80,7 @@ namespace SWATFilesEditor
                 {
                     string DirName = Path.GetDirectoryName(fileName).ToLower();
                     // Only a folder named "backup", in any case, counts as a backup folder.
-                    IsBackupFile = Path.GetFileName(DirName.TrimEnd(Path.DirectorySeparatorChar)) == "backup";
+                    IsBackupFile = Path.GetFileName(DirName) == "backup";
                     StorageFileName = Path.GetFileName(fileName);
                     if (!IsBackupFile)
                     {

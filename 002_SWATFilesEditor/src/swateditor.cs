@@ -314,7 +314,7 @@ namespace SWATFilesEditor
                 {
                     // Only a folder named "backup", in any case, such as "...\Backup\000010001.hru",
                     // matches.
-                    this.IsBackupFile = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(fileName).ToLower().TrimEnd(System.IO.Path.DirectorySeparatorChar)) == "backup";
+                    this.IsBackupFile = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(fileName).ToLower()) == "backup";
                     // Storage entries are keyed by the bare file name; the directory is dropped.
                     StorageFileName = System.IO.Path.GetFileName(fileName);
                     if (!IsBackupFile)
