@@ -119,7 +119,7 @@ namespace SWAT.Tests
         }
 
         [Fact]
-        public void YearAndDayRanges_GiveOneRowForEachPair()
+        public void LayerAndDayRanges_GiveOneRowForEachPair()
         {
             string[] rows = Rows("a__CN2(1-3,5){2001150-2001160,2002001}.mgt 2");
 
@@ -133,7 +133,7 @@ namespace SWAT.Tests
         }
 
         [Fact]
-        public void ClimateLines_TakeTheirParenthesesAsDepths()
+        public void ClimateLines_TakeTheirParenthesesAsNumbers()
         {
             string[] rows = Rows("r__precipitation(1-2).pcp 0.1", "a__MAXTEMP(3).tmp 1", "a__mintemp(2,4).tmp -1");
 
