@@ -5,7 +5,7 @@ using Xunit;
 namespace SWAT.Tests
 {
     /// <summary>
-    /// Job C1: model.in and calibration.xlsx in the working folder become calibration.cal.
+    /// model.in and calibration.xlsx in the working folder become calibration.cal.
     /// </summary>
     public class ConverterTests
     {
