@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SWATFilesEditor.Files
 {
     /// <summary>
-    /// Fertilizer database. Record n is read from line n, and each record builds its own parameter
-    /// set on demand.
+    /// Editor for the fertilizer table, where each fertilizer takes exactly one line, so a
+    /// fertilizer number is also its 1-based line number.
     /// </summary>
     public class FERT_DAT : SwatFile
     {
@@ -15,19 +14,14 @@ namespace SWATFilesEditor.Files
         {
         }
 
-        /// <summary>
-        /// Nothing is added beyond the base set, because fertilizer fields only exist per record
-        /// and are built in GetParameters.
-        /// </summary>
         protected override ParameterDictionary CreateParameters()
         {
-            var parameters = base.CreateParameters();
-            return parameters;
+            return base.CreateParameters();
         }
 
         /// <summary>
-        /// Record 1 is built with isMock set, which skips the line-count check. This way the names
-        /// and formats can be listed without a loaded file.
+        /// The mock fertilizer 1 skips the range check, so the parameter names can be listed even
+        /// when the file is empty.
         /// </summary>
         public override List<Parameter> CreateMockParameters()
         {
@@ -35,16 +29,18 @@ namespace SWATFilesEditor.Files
         }
 
         /// <summary>
-        /// Category holds a range of fertilizer numbers. An unparsable or empty range gives the
-        /// same "input the Fertilizer number" message. One parameter is returned per number.
+        /// Category holds the fertilizer number or range. Each number yields the single named field
+        /// from that fertilizer's line, in the order given.
         /// </summary>
         public override Parameter[] GetParameters(ParameterInfo parameterInfo)
         {
-            int[] fertNumbers;
+            int[] indices;
             try
             {
-                fertNumbers = ParameterInfo.ParseRange(parameterInfo.Category);
-                if (fertNumbers.Length == 0)
+                indices = ParameterInfo.ParseRange(parameterInfo.Category);
+                // An empty range is treated the same as text that cannot be parsed, so the caller
+                // always gets the same message.
+                if (indices.Length == 0)
                     throw new FormatException();
             }
             catch (FormatException)
@@ -52,10 +48,10 @@ namespace SWATFilesEditor.Files
                 throw new Exception("Please input the Fertilizer number");
             }
             List<Parameter> parameters = new List<Parameter>();
-            foreach (int fertNumber in fertNumbers)
-            {
-                parameters.AddRange(new Parameter[] { new FERT(fertNumber, this, false).Parameters[parameterInfo.Name] });
-            }
+            // An unknown field name throws from the dictionary lookup. An out-of-range number
+            // throws from the FERT constructor.
+            foreach (int i in indices)
+                parameters.Add(new FERT(i, this).Parameters[parameterInfo.Name]);
             return parameters.ToArray();
         }
 
@@ -63,34 +59,42 @@ namespace SWATFilesEditor.Files
         {
             public ParameterDictionary Parameters;
 
-            public FERT(int fertNumber, IParameterDataSource dataSource, bool isMock)
+            /// <summary>
+            /// When isMock is true, fertNumber may be past the end of the file, because only the
+            /// positions are recorded and no line is read.
+            /// </summary>
+            public FERT(int fertNumber, IParameterDataSource dataSource, bool isMock = false)
             {
+                #region init
                 if (!isMock)
                 {
-                    // The valid numbers run from 1 to the number of lines in the file.
-                    if (fertNumber > dataSource.Lines.Length || fertNumber < 1)
-                        throw new Exception(
-                          string.Format(
-                            "Fertilizer number \"{0}\" does not exist, There are only ({1}) Fertilizer(s) in the database.",
-                            fertNumber, dataSource.Lines.Length / 5));
+                    // Valid numbers run from 1 to the line count. For example, a 10-line file
+                    // accepts 1 to 10.
+                    if ((fertNumber > dataSource.Lines.Length) || (fertNumber < 1))
+                    {
+                        throw new Exception(string.Format("Fertilizer number \"{0}\" does not exist, There are only ({1}) Fertilizer(s) in the database.", fertNumber, dataSource.Lines.Length));
+                    }
                 }
-                // Columns are fixed: IFNUM at 1 (4 wide), FERTNM at 6 (8 wide), then eight f8.3
-                // fields 8 columns apart (14, 22, ..., 70).
-                int lineNumber = fertNumber;
-                Parameters = new ParameterDictionary(dataSource);
-                Parameters.AddNewParameter("IFNUM", lineNumber, 1, "i4");
-                Parameters.AddNewParameter("FERTNM", lineNumber, 6, "a8");
-                Parameters.AddNewParameter("FMINN", lineNumber, 14, "f8.3");
-                Parameters.AddNewParameter("FMINP", lineNumber, 22, "f8.3");
-                Parameters.AddNewParameter("FORGN", lineNumber, 30, "f8.3");
-                Parameters.AddNewParameter("FORGP", lineNumber, 38, "f8.3");
-                Parameters.AddNewParameter("FNH3N", lineNumber, 46, "f8.3");
-                Parameters.AddNewParameter("BACTPDB", lineNumber, 54, "f8.3");
-                Parameters.AddNewParameter("BACTLPDB", lineNumber, 62, "f8.3");
-                Parameters.AddNewParameter("BACTKDDB", lineNumber, 70, "f8.3");
+                int lnum = fertNumber;
+                #endregion
 
+                #region Table 1-35 Fertilizer names from the FERT.DAT
+                //name, line, pos, format 
+                Parameters = new ParameterDictionary(dataSource);
+                // Positions are 1-based columns. Each f8.3 field starts 8 past the previous one:
+                // 14, 22, ..., 70.
+                Parameters.AddNewParameter("IFNUM", lnum, 1, "i4");
+                Parameters.AddNewParameter("FERTNM", lnum, 6, "a8");
+                Parameters.AddNewParameter("FMINN", lnum, 14, "f8.3");
+                Parameters.AddNewParameter("FMINP", lnum, 22, "f8.3");
+                Parameters.AddNewParameter("FORGN", lnum, 30, "f8.3");
+                Parameters.AddNewParameter("FORGP", lnum, 38, "f8.3");
+                Parameters.AddNewParameter("FNH3N", lnum, 46, "f8.3");
+                Parameters.AddNewParameter("BACTPDB", lnum, 54, "f8.3");
+                Parameters.AddNewParameter("BACTLPDB", lnum, 62, "f8.3");
+                Parameters.AddNewParameter("BACTKDDB", lnum, 70, "f8.3");
+                #endregion
             }
         }
-
     }
 }

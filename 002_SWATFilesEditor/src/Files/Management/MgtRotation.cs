@@ -1,138 +1,159 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
+
 using SWATFilesEditor.Files.Management.Operations;
 using SWATFilesEditor.Filtering;
 
 namespace SWATFilesEditor.Files.Management
 {
     /// <summary>
-    /// Represents a Rotation in the managment file
+    /// One crop rotation inside a .mgt file, found as the block of operation lines between end
+    /// markers.
     /// </summary>
     public class MgtRotation
     {
         /// <summary>
-        /// Zero-based index of the first line after the header. FindEnds and rotation 1 both start
-        /// here.
+        /// Rotations start after the first 30 lines of the file. This must match how FindEnds skips
+        /// the header.
         /// </summary>
-        private const int FirstRotationLine = 30;
+        const int FirstRotationLine = 30;
+
         IParameterDataSource dataSource;
+
         int endLine;
         int startLine;
         int operationsCount;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="MgtRotation"/> class.
-        /// </summary>
-        /// <param name="rotationNumber">The rotation number.</param>
-        /// <param name="dataSource">The data source.</param>
+
         public MgtRotation(int rotationNumber, IParameterDataSource dataSource)
         {
-            // Rotation ends are found from scratch on every construction. rotationNumber counts
-            // from 1 and must not exceed the number of ends found, or the array index throws.
-            int[] ends = FindEnds(dataSource);
-            this.endLine = ends[rotationNumber - 1];
-            // Later rotations start two past the previous end, which skips that rotation's "0"
-            // line. For example, ends {34, 40} give rotation 1 indexes 30–34 (operationsCount 5)
-            // and rotation 2 indexes 36–40.
-            this.startLine = rotationNumber == 1 ? FirstRotationLine : ends[rotationNumber - 2] + 2;
-            this.operationsCount = this.endLine + 1 - this.startLine;
-            this.dataSource = dataSource;
 
+            var ends = FindEnds(dataSource);
+
+            endLine = ends[rotationNumber - 1];
+            // A later rotation starts two lines after the previous end, which steps over the
+            // separator line.
+            startLine = rotationNumber == 1 ? FirstRotationLine : ends[rotationNumber - 2] + 2;
+            operationsCount = endLine + 1 - startLine;
+
+            this.dataSource = dataSource;
         }
+
         /// <summary>
-        /// Gets the operations.
+        /// Returns the operations of one type in this rotation. With no conditions, every operation
+        /// of that type is returned.
         /// </summary>
-        /// <param name="operationType">Type of the operation.</param>
-        /// <param name="filterCondition">The filter condition.</param>
-        /// <returns>A filtered operations.</returns>
         public MgtOperation[] GetOperations(OperationType operationType, params ParameterBinaryOperator[] filterCondition)
         {
-            int operationTypeValue = (int)operationType;
-            Parameter parameter;
-            List<MgtOperation> rv = new List<MgtOperation>();
-            for (int i = this.startLine + 1; i <= this.endLine + 1; i++)
+            int type = (int)operationType;
+            List<MgtOperation> operations = new List<MgtOperation>();
+            // The operation lines checked run from startLine + 1 to endLine + 1.
+            for (int i = startLine + 1; i <= endLine + 1; i++)
             {
-                parameter = new Parameter(this.dataSource, i, 17, "i2");
-                // A blank or non-numeric type field throws here.
-                if (int.Parse(parameter.Value) == operationTypeValue)
+                // The operation code is read at column 17, two characters wide. A blank or
+                // non-numeric code makes int.Parse throw.
+                Parameter p = new Parameter(dataSource, i, 17, "i2");
+                int a = int.Parse(p.Value);
+                if (a == type)
                 {
-                    MgtOperation tmp = MgtOperation.CreateOperation(i, dataSource);
-
-                    bool validRow = true;
-                    // Every condition must match. Float values are compared for exact equality
-                    // after parsing.
-                    if (filterCondition.Length > 0)
+                    #region [CODE R0802] Parameter Test on Operations (Each Operation has its own Condition Lable e.g. HUSC, days, husc
+                    MgtOperation operation = MgtOperation.CreateOperation(i, dataSource);
+                    bool acceptOperation = true;
+                    if (filterCondition.Length != 0)
                     {
-                        Parameter valueOfParameter;
-                        foreach (ParameterBinaryOperator pbo in filterCondition)
+                        foreach (ParameterBinaryOperator binaryOperator in filterCondition)
                         {
-                            valueOfParameter = tmp.GetParameter(pbo.ParameterName.Trim());
-
-                            if (valueOfParameter != null)
+                            // A filter name that the operation does not define makes GetParameter
+                            // throw, so the following null check never skips it.
+                            Parameter parameter = operation.GetParameter(binaryOperator.ParameterName.Trim());
+                            if (parameter != null)
                             {
-                                if (valueOfParameter.ValueType == ParameterValueType.Integer)
+                                if (parameter.ValueType == ParameterValueType.Integer)
                                 {
-                                    if (int.Parse(valueOfParameter.Value) != int.Parse(pbo.ParameterValue))
-                                        validRow = false;
+                                    // All conditions must hold, since any mismatch rejects the
+                                    // operation. Values are compared exactly, including floats.
+                                    if (int.Parse(parameter.Value) != int.Parse(binaryOperator.ParameterValue))
+                                        acceptOperation = false;
                                 }
-                                else if (valueOfParameter.ValueType == ParameterValueType.Float)
+                                else if (parameter.ValueType == ParameterValueType.Float)
                                 {
-                                    if (float.Parse(valueOfParameter.Value, CultureInfo.InvariantCulture) != float.Parse(pbo.ParameterValue, CultureInfo.InvariantCulture))
-                                        validRow = false;
+                                    if (float.Parse(parameter.Value, CultureInfo.InvariantCulture) != float.Parse(binaryOperator.ParameterValue, CultureInfo.InvariantCulture))
+                                        acceptOperation = false;
                                 }
                                 else
+                                {
                                     throw new Exception("Can not apply filter on non-numeric parameters.");
+                                }
                             }
 
                         }
                     }
-                    else validRow = true;
+                    else
+                    {
+                        acceptOperation = true;
+                    }
 
-                    if (validRow)
-                        rv.Add(tmp);
+                    if (acceptOperation)
+                    {
+                        operations.Add(operation);
+                    }
+                    #endregion
                 }
-            }
 
-            return rv.ToArray();
+            }
+            return operations.ToArray();
+
         }
 
         /// <summary>
-        /// Finds ends of rotation elements.
+        /// Collects the last line number of each rotation. A line holding only "0" ends a rotation,
+        /// and the end of the file closes the last one.
         /// </summary>
-        /// <param name="dataSource">The data source.</param>
-        /// <returns>A vector of ends.</returns>
-        private int[] FindEnds(IParameterDataSource dataSource)
+        int[] FindEnds(IParameterDataSource dataSource)
         {
-            List<int> rv = new List<int>();
-            IEnumerator<string> alllines = dataSource.Lines.GetEnumerator(); int i = 0;
+            List<int> ends = new List<int>();
 
-            // Advances to index FirstRotationLine, leaving i one above it. From here on, i - 2 is
-            // the zero-based index of the line before the current one.
-            for (; i <= FirstRotationLine; i++) alllines.MoveNext();
-
+            IEnumerator enumerator = dataSource.Lines.GetEnumerator();
+            
+            //Go to first item and update enumerator
+            int lineNum = 0;
+            // This advances past the header lines so that Current is the first line after them.
+            for (; lineNum <= FirstRotationLine; lineNum++)
+            {
+                enumerator.MoveNext();
+            }
 
             do
             {
-                // A line that trims to "0" closes a rotation. A blank line jumps to the loop test
-                // through continue and skips i++, so i counts only non-blank lines.
-                string readLine = alllines.Current.ToString().Trim();
-                if (readLine.Trim() == "0")
+                string str = enumerator.Current.ToString().Trim(); 
+                // The recorded end is two lines before the marker, which is the offset the
+                // constructor and GetOperations expect.
+                if (str.Trim() == "0") ends.Add(lineNum - 2);
+                else if (str == "")
                 {
-                    rv.Add(i - 2);
+                    // In a do-while loop, continue still runs the MoveNext test, so a blank line
+                    // is passed without counting it in lineNum.
+                    continue;
                 }
-                else if (readLine == "") continue;
-                i++;
-            } while (alllines.MoveNext());
-            // Once the lines run out, i - 2 closes the final rotation at the last line read.
-            if (i >= FirstRotationLine)
-                rv.Add(i - 2);
+                lineNum++;
 
-            return rv.ToArray();
+            } while (enumerator.MoveNext());
+
+
+            //If it hasn't multi rotation. Also it is End of file
+            if (lineNum >= FirstRotationLine)
+            {
+                // The end of the file always closes one more rotation, even after a final "0"
+                // marker.
+                ends.Add(lineNum - 2);
+            }
+            return ends.ToArray();
         }
 
 
-
     }
+
+
 }
