@@ -9,11 +9,11 @@ namespace SWATFilesEditor.Files
         protected override ParameterDictionary CreateParameters()
         {
             var parameters = base.CreateParameters();
-            parameters.AddNewParameter("RE", 0x02, "f");
-            parameters.AddNewParameter("SDRAIN", 0x03, "f");
-            parameters.AddNewParameter("DRAIN_CO", 0x04, "f");
-            parameters.AddNewParameter("PC", 0x05, "f");
-            parameters.AddNewParameter("LATKSATF", 0x06, "f");
+            parameters.AddNewParameter("RE", 2, "f");
+            parameters.AddNewParameter("SDRAIN", 3, "f");
+            parameters.AddNewParameter("DRAIN_CO", 4, "f");
+            parameters.AddNewParameter("PC", 5, "f");
+            parameters.AddNewParameter("LATKSATF", 6, "f");
             return parameters;
         }
     }

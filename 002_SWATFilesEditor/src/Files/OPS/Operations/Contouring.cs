@@ -9,8 +9,8 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public Contouring(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("CONT_CN", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("CONT_P", lineNumber, 0x31, "f6.2");
+            Parameters.AddNewParameter("CONT_CN", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("CONT_P", lineNumber, 49, "f6.2");
         }
 
         public override OperationType OperationType

@@ -9,10 +9,10 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public Filter(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("FILTER_I", lineNumber, 0x14, "i4");
-            Parameters.AddNewParameter("FILTER_RATIO", lineNumber, 0x1D, "f6.2");
-            Parameters.AddNewParameter("FILTER_CON", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("FILTER_CH", lineNumber, 0x31, "f6.2");
+            Parameters.AddNewParameter("FILTER_I", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("FILTER_RATIO", lineNumber, 29, "f6.2");
+            Parameters.AddNewParameter("FILTER_CON", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("FILTER_CH", lineNumber, 49, "f6.2");
         }
 
         public override OperationType OperationType

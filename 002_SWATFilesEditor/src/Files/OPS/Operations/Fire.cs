@@ -8,7 +8,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public Fire(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("FIRE_CN", lineNumber, 0x24, "f12.5");
+            Parameters.AddNewParameter("FIRE_CN", lineNumber, 36, "f12.5");
         }
 
         public override OperationType OperationType

@@ -9,13 +9,13 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public GenericConservationPractice(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("RO_BMP_FLAG", lineNumber, 0x14, "i4");
-            Parameters.AddNewParameter("RO_BMP_SED", lineNumber, 0x1D, "f6.2");
-            Parameters.AddNewParameter("RO_BMP_PP", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("RO_BMP_SP", lineNumber, 0x31, "f6.2");
-            Parameters.AddNewParameter("RO_BMP_PN", lineNumber, 0x44, "f8.2");
-            Parameters.AddNewParameter("RO_BMP_SN", lineNumber, 0x4D, "f6.2");
-            Parameters.AddNewParameter("RO_BMP_BAC", lineNumber, 0x54, "f5.2");
+            Parameters.AddNewParameter("RO_BMP_FLAG", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("RO_BMP_SED", lineNumber, 29, "f6.2");
+            Parameters.AddNewParameter("RO_BMP_PP", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("RO_BMP_SP", lineNumber, 49, "f6.2");
+            Parameters.AddNewParameter("RO_BMP_PN", lineNumber, 68, "f8.2");
+            Parameters.AddNewParameter("RO_BMP_SN", lineNumber, 77, "f6.2");
+            Parameters.AddNewParameter("RO_BMP_BAC", lineNumber, 84, "f5.2");
         }
 
         public override OperationType OperationType

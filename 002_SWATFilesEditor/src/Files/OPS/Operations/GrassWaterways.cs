@@ -8,13 +8,13 @@ namespace SWATFilesEditor.Files.OPS.Operations
     {
         public GrassWaterways(int lineNumber, IParameterDataSource dataSource) : base(lineNumber, dataSource)
         {            
-            Parameters.AddNewParameter("GWATI", lineNumber, 0x14, "i4");
-            Parameters.AddNewParameter("GWATN", lineNumber, 0x1D, "f6.2");
-            Parameters.AddNewParameter("GWATSPCON", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("GWATD", lineNumber, 0x31, "f6.2");
-            Parameters.AddNewParameter("GWATW", lineNumber, 0x38, "f11.5");
-            Parameters.AddNewParameter("GWATL", lineNumber, 0x44, "f8.2");
-            Parameters.AddNewParameter("GWATS", lineNumber, 0x4D, "f6.2");
+            Parameters.AddNewParameter("GWATI", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("GWATN", lineNumber, 29, "f6.2");
+            Parameters.AddNewParameter("GWATSPCON", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("GWATD", lineNumber, 49, "f6.2");
+            Parameters.AddNewParameter("GWATW", lineNumber, 56, "f11.5");
+            Parameters.AddNewParameter("GWATL", lineNumber, 68, "f8.2");
+            Parameters.AddNewParameter("GWATS", lineNumber, 77, "f6.2");
         }
 
         public override OperationType OperationType

@@ -40,16 +40,16 @@ namespace SWATFilesEditor.Files.OPS.Operations
         }        
 
         /// <summary>
-        /// Columns are in hexadecimal: month at 2 and day at 5 (2 wide), year at 12 (4 wide), op
+        /// Columns: month at 2 and day at 5 (2 wide), year at 12 (4 wide), op
         /// code at 17 (2 wide).
         /// </summary>
         public MGTOperation(int lineNumber, IParameterDataSource dataSource)
         {
             parameters = new ParameterDictionary(dataSource);                        
-            Month = Parameters.AddNewParameter(MonthParamName, lineNumber, 0x2, "i2");
-            Day = Parameters.AddNewParameter(DayParamName, lineNumber, 0x5, "i2");
-            IYear = Parameters.AddNewParameter(IYearParamName, lineNumber, 0xC, "i4");
-            MGT_OP = Parameters.AddNewParameter(MGT_OPParamName, lineNumber, 0x11, "i2");
+            Month = Parameters.AddNewParameter(MonthParamName, lineNumber, 2, "i2");
+            Day = Parameters.AddNewParameter(DayParamName, lineNumber, 5, "i2");
+            IYear = Parameters.AddNewParameter(IYearParamName, lineNumber, 12, "i4");
+            MGT_OP = Parameters.AddNewParameter(MGT_OPParamName, lineNumber, 17, "i2");
         }
         
         /// <summary>
@@ -72,7 +72,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
         /// </summary>
         public static MGTOperation CreateOperation(int lineNumber, IParameterDataSource dataSource)
         {
-            Parameter mgtOP = new Parameter(dataSource, lineNumber , 0x11, "i2");
+            Parameter mgtOP = new Parameter(dataSource, lineNumber , 17, "i2");
             OperationType opType = (OperationType)int.Parse(mgtOP.Value);
             switch (opType)
             {

@@ -7,9 +7,9 @@ namespace SWATFilesEditor.Files.OPS.Operations
     {
         public PlantParameterUpdate(int lineNumber, IParameterDataSource dataSource):base(lineNumber, dataSource)            
         {
-            Parameters.AddNewParameter("CROPNO_UPD", lineNumber, 0x14, "i4");
-            Parameters.AddNewParameter("HI_UPD", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("LAIMX_UPD", lineNumber, 0x31, "f6.2");
+            Parameters.AddNewParameter("CROPNO_UPD", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("HI_UPD", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("LAIMX_UPD", lineNumber, 49, "f6.2");
         }
 
         public override OperationType OperationType

@@ -9,8 +9,8 @@ namespace SWATFilesEditor.Files.OPS.Operations
             : base(lineNumber, dataSource)
 
         {
-            Parameters.AddNewParameter("SO_RES_FLAG", lineNumber, 0x14, "i4");
-            Parameters.AddNewParameter("SO_RES", lineNumber, 0x24, "f12.5");
+            Parameters.AddNewParameter("SO_RES_FLAG", lineNumber, 20, "i4");
+            Parameters.AddNewParameter("SO_RES", lineNumber, 36, "f12.5");
         }
 
         public override OperationType OperationType

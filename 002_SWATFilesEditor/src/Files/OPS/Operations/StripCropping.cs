@@ -8,10 +8,10 @@ namespace SWATFilesEditor.Files.OPS.Operations
     {
         public StripCropping(int lineNumber, IParameterDataSource dataSource):base(lineNumber, dataSource)
         {            
-            Parameters.AddNewParameter("STRIP_N", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("STRIP_CN", lineNumber, 0x31, "f6.2");
-            Parameters.AddNewParameter("STRIP_C", lineNumber, 0x38, "f11.5");
-            Parameters.AddNewParameter("STRIP_P", lineNumber, 0x44, "f8.2");
+            Parameters.AddNewParameter("STRIP_N", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("STRIP_CN", lineNumber, 49, "f6.2");
+            Parameters.AddNewParameter("STRIP_C", lineNumber, 56, "f11.5");
+            Parameters.AddNewParameter("STRIP_P", lineNumber, 68, "f8.2");
         }
 
         public override OperationType OperationType

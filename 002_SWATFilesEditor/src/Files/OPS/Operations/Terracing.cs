@@ -9,9 +9,9 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public Terracing(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("TERR_P", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("TERR_CN", lineNumber, 0x31, "f6.2");
-            Parameters.AddNewParameter("TERR_SL", lineNumber, 0x38, "f11.5");
+            Parameters.AddNewParameter("TERR_P", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("TERR_CN", lineNumber, 49, "f6.2");
+            Parameters.AddNewParameter("TERR_SL", lineNumber, 56, "f11.5");
         }
 
         public override OperationType OperationType

@@ -9,10 +9,10 @@ namespace SWATFilesEditor.Files.OPS.Operations
         public TileDrainage(int lineNumber, IParameterDataSource dataSource)
             : base(lineNumber, dataSource)
         {
-            Parameters.AddNewParameter("DRAIN_D", lineNumber, 0x24, "f12.5");
-            Parameters.AddNewParameter("DRAIN_T", lineNumber, 0x31, "f6.2");
-            Parameters.AddNewParameter("DRAIN_G", lineNumber, 0x38, "f11.5");
-            Parameters.AddNewParameter("DRAIN_IDEP", lineNumber, 0x44, "f8.2");
+            Parameters.AddNewParameter("DRAIN_D", lineNumber, 36, "f12.5");
+            Parameters.AddNewParameter("DRAIN_T", lineNumber, 49, "f6.2");
+            Parameters.AddNewParameter("DRAIN_G", lineNumber, 56, "f11.5");
+            Parameters.AddNewParameter("DRAIN_IDEP", lineNumber, 68, "f8.2");
         }
 
         public override OperationType OperationType
