@@ -7,7 +7,7 @@ namespace SWATFilesEditor
     /// <summary>
     /// Represents a type that rapresents a collection of parameters
     /// </summary>
-    public class ParameterDictionary : System.Collections.Generic.Dictionary<string, Parameter>
+    public class ParameterDictionary : Dictionary<string, Parameter>
     {
         /// <summary>
         /// Parameters made by AddNewParameter take this source, and a later change to DataSource is

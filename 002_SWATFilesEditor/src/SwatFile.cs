@@ -24,8 +24,8 @@ namespace SWATFilesEditor
         #endregion
 
 
-        public static FileMap.FileSystem.MemoryMappedFileSystem Storage { get; set; }
-        public static FileMap.FileSystem.MemoryMappedFileSystem BackupStorage { get; set; }
+        public static MemoryMappedFileSystem Storage { get; set; }
+        public static MemoryMappedFileSystem BackupStorage { get; set; }
         /// <summary>
         /// Read tries the compressed form first; a failed decompress marks only this file as plain,
         /// and save writes it back in the form it was read.
@@ -88,7 +88,7 @@ namespace SWATFilesEditor
                         {
                             try
                             {
-                                lines = Jalmevio.SWEdit.Utils.StreamHelper.ReadAllLines(new MemoryStream(CompressionHelper.Decompress(Storage.ReadAllBytes(StorageFileName))));
+                                lines = StreamHelper.ReadAllLines(new MemoryStream(CompressionHelper.Decompress(Storage.ReadAllBytes(StorageFileName))));
                             }
                             catch
                             {
@@ -107,7 +107,7 @@ namespace SWATFilesEditor
                         {
                             try
                             {
-                                lines = Jalmevio.SWEdit.Utils.StreamHelper.ReadAllLines(new MemoryStream(CompressionHelper.Decompress(BackupStorage.ReadAllBytes(StorageFileName))));
+                                lines = StreamHelper.ReadAllLines(new MemoryStream(CompressionHelper.Decompress(BackupStorage.ReadAllBytes(StorageFileName))));
                             }
                             catch
                             {
@@ -292,7 +292,7 @@ namespace SWATFilesEditor
                     {
                         tbl.DefaultView.RowFilter = conditionalFilter;
                     }
-                    catch (System.Data.EvaluateException ex)
+                    catch (EvaluateException)
                     {
                         return false;
                     }

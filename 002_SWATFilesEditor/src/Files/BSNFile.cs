@@ -1,5 +1,3 @@
-using SWATFilesEditor.Files;
-
 namespace SWATFilesEditor.Files
 {
     public class BSNFile : SwatFile

@@ -81,12 +81,12 @@ namespace SWATFilesEditor.Files
         /// The category lists pesticide numbers, and each number is read from its own line, eleven
         /// lines below its number. A number below one or past the file's last line throws.
         /// </summary>
-        public override Parameter[] GetParameters(SWATFilesEditor.ParameterInfo parameterInfo)
+        public override Parameter[] GetParameters(ParameterInfo parameterInfo)
         {
             // Parse category to know the element number of each parameter
             if (!parameterInfo.HasCategory) { return base.GetParameters(parameterInfo); }
             var category = parameterInfo.Category;
-            var pesticideIndices = SWATFilesEditor.ParameterInfo.ParseRange(category);
+            var pesticideIndices = ParameterInfo.ParseRange(category);
             var retVal = new List<Parameter>();
             foreach (var index in pesticideIndices)
             {

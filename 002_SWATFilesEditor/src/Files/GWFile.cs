@@ -1,5 +1,3 @@
-using Jalmevio.SWEdit.Utils;
-
 namespace SWATFilesEditor.Files {
     /// <summary>
     /// Parameter map for a groundwater file with one real value per row from row 2 to row 34.

@@ -1,5 +1,3 @@
-using Jalmevio.SWEdit.Utils;
-
 namespace SWATFilesEditor.Files {
     /// <summary>
     /// Parameter map for a land unit file with one value per row.

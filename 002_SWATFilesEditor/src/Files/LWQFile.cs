@@ -1,5 +1,3 @@
-using Jalmevio.SWEdit.Utils;
-
 namespace SWATFilesEditor.Files {
     /// <summary>
     /// Parameter map for a lake water quality file; rows 1, 2 and 17 hold no parameter.

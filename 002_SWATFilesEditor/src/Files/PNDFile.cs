@@ -1,5 +1,3 @@
-using Jalmevio.SWEdit.Utils;
-
 namespace SWATFilesEditor.Files {
     /// <summary>
     /// Parameter map for a pond and wetland file; pond values run to row 27, wetland values start

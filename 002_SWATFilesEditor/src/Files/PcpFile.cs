@@ -132,7 +132,7 @@ namespace SWATFilesEditor.Files
                 }
                 else
                 {
-                    indexes.AddRange(SWATFilesEditor.ParameterInfo.ParseRange(columns));
+                    indexes.AddRange(ParameterInfo.ParseRange(columns));
                 }
 
                 // Columns are 1-based, so a column of 0 is rejected.

@@ -1,5 +1,4 @@
 using System;
-using Jalmevio.SWEdit.Utils;
 
 namespace SWATFilesEditor.Files
 {

@@ -1,5 +1,3 @@
-using Jalmevio.SWEdit.Utils;
-
 namespace SWATFilesEditor.Files {
     /// <summary>
     /// Parameter map for a subbasin file, mixing whole-line values with fixed-width arrays.

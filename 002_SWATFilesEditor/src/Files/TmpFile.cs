@@ -151,7 +151,7 @@ namespace SWATFilesEditor.Files
                 }
                 else
                 {
-                    indexes.AddRange(SWATFilesEditor.ParameterInfo.ParseRange(columns));
+                    indexes.AddRange(ParameterInfo.ParseRange(columns));
                 }
 
                 if (indexes.FindIndex(delegate(int i)

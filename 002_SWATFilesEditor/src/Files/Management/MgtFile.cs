@@ -40,8 +40,8 @@ namespace SWATFilesEditor.Files.Management
                 if (operationType != OperationType.Null)
                 {
                     List<Parameter> list = new List<Parameter>();
-                    list.AddRange(MgtOperation.CreateMockOperation((OperationType)operationType).Parameters.Values);
-                    rv.Add((OperationType)operationType, list);
+                    list.AddRange(MgtOperation.CreateMockOperation(operationType).Parameters.Values);
+                    rv.Add(operationType, list);
                 }
             }
 

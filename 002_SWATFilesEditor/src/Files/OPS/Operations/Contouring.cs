@@ -15,7 +15,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.Contouring; }
+            get { return OperationType.Contouring; }
         }
     }
 }

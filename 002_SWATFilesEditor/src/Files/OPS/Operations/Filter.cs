@@ -19,7 +19,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
         {
             get
             {
-                return Files.OPS.Operations.OperationType.Filter;
+                return OperationType.Filter;
             }
         }
     }

@@ -13,7 +13,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.Fire; }
+            get { return OperationType.Fire; }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.GenericConservationPractice; }
+            get { return OperationType.GenericConservationPractice; }
         }
 
     }

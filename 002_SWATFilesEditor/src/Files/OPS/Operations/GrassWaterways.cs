@@ -21,7 +21,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
         {
             get
             {
-                return Files.OPS.Operations.OperationType.GrassWaterways;
+                return OperationType.GrassWaterways;
             }
         }
     }

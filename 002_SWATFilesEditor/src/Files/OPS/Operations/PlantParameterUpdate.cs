@@ -14,7 +14,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.PlantParameterUpdate; }
+            get { return OperationType.PlantParameterUpdate; }
         }
     }
 }

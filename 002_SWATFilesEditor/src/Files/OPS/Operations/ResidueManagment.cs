@@ -15,7 +15,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.ResidueManagment; }
+            get { return OperationType.ResidueManagment; }
         }
     }
 }

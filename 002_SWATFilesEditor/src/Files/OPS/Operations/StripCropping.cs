@@ -16,7 +16,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.StripCropping; }
+            get { return OperationType.StripCropping; }
         }
 
     }

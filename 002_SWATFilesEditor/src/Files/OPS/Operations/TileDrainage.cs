@@ -17,7 +17,7 @@ namespace SWATFilesEditor.Files.OPS.Operations
 
         public override OperationType OperationType
         {
-            get { return Files.OPS.Operations.OperationType.TileDrainage; }
+            get { return OperationType.TileDrainage; }
         }
     }
 }
