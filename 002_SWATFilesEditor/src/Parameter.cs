@@ -83,8 +83,7 @@ namespace SWATFilesEditor
             {
                 // Numbers are normalised on read: " 007" as Integer reads as "7". A Float without
                 // a precision shows six decimals, so "0.5" reads as "0.500000".
-                var valueType = this.ValueType;
-                switch (valueType)
+                switch (ValueType)
                 {
                     case ParameterValueType.Char:
                         return base.Value;
@@ -100,8 +99,7 @@ namespace SWATFilesEditor
             }
             set
             {
-                var valueType = this.ValueType;
-                switch (valueType)
+                switch (ValueType)
                 {
                     case ParameterValueType.Char:
                         base.Value = value;

@@ -210,7 +210,7 @@ namespace SWATFilesEditor
                         // token becomes three spaces and the text after it is trimmed, so token
                         // order is kept but alignment may shift.
                         firstpart = currentline.Substring(0, match.Index).TrimEnd() + "   ";
-                        lastpart = "   " + currentline.Substring(match.Index + match.Length).Trim(); ;
+                        lastpart = "   " + currentline.Substring(match.Index + match.Length).Trim();
                     }
                     else
                     {

@@ -28,9 +28,8 @@ namespace SWATFilesEditor
 
             if (hasCategory)
             {
-                var lcat = Category;
                 // Spaces and commas at the ends are dropped, so "{ agrl, }" yields "agrl".
-                Category = lcat.Trim(new char[] { ' ', ',' });
+                Category = Category.Trim(new char[] { ' ', ',' });
                 hasCategory = !string.IsNullOrWhiteSpace(this.Category);
             }
             name = GetParameterName(parameterInfoString);

@@ -204,14 +204,14 @@ namespace SWATFilesEditor
                         {
                             try
                             {
-                                string ss = p.Value;
+                                _ = p.Value;
                                 all.Add(p);
                             }
-                            catch(ParameterBase.ParameterValueIsUnSpecifiedException ex)
+                            catch(ParameterBase.ParameterValueIsUnSpecifiedException)
                             {
 
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
 
                             }
@@ -349,7 +349,7 @@ namespace SWATFilesEditor
                         {
                             try
                             {
-                                var v = p.Value;
+                                _ = p.Value;
                             }
                             catch (Exception ex)
                             {

@@ -22,7 +22,6 @@ namespace SWATFilesEditor.Files
 
         public override Parameter[] GetParameters(ParameterInfo parameterInfo)
         {
-            string dateRange = parameterInfo.Category;
             // The column suffix is removed, so "Precipitation(3)" matches "precipitation".
             string name = ParameterInfo.GetParameterNameWithoutColumn(parameterInfo.Name).ToLower();
             if (name != "precipitation")

@@ -23,7 +23,6 @@ namespace SWATFilesEditor.Files
 
         public override Parameter[] GetParameters(ParameterInfo parameterInfo)
         {
-            string dateRange = parameterInfo.Category;
             // Any column suffix is removed before the name is checked, so "MAXTEMP(2)" matches
             // "maxtemp".
             string name = ParameterInfo.GetParameterNameWithoutColumn(parameterInfo.Name).ToLower();

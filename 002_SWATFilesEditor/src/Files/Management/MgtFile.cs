@@ -98,14 +98,12 @@ namespace SWATFilesEditor.Files.Management
             string[] categoryInfo = parameterInfo.Category.Split(',');
             string rotation = categoryInfo[0];
             List<ParameterBinaryOperator> filters = new List<ParameterBinaryOperator>();
-            string filtersString = "";
             // Items after the first two are filters. Empty items, such as those left by a trailing
             // comma, are skipped.
             if (categoryInfo.Length >= 3)
             {
                 List<string> list = new List<string>(categoryInfo);
                 list.RemoveRange(0, 2);
-                int count = 0;
                 foreach (string str in list)
                 {
                     if (!String.IsNullOrEmpty(str))
@@ -116,13 +114,12 @@ namespace SWATFilesEditor.Files.Management
                         string[] fs = str.Split(new char[] { '=' });
                         try
                         {
-                            filters.Add
-                            (new ParameterBinaryOperator(fs[0], fs[1])); filtersString += (filtersString != "" ? " & " + str : str);
+                            filters.Add(new ParameterBinaryOperator(fs[0], fs[1]));
                         }
                         catch
                         {
-                            throw new Exception(String.Format("Operation filter \"{1}\" format is incorrect"
-                                                                            , count, str));
+                            throw new Exception(String.Format("Operation filter \"{0}\" format is incorrect"
+                                                                            , str));
                         }
                     }
                 }
@@ -131,8 +128,7 @@ namespace SWATFilesEditor.Files.Management
 
             #region Try to parse rotation name
             // NROT is read from the file through a freshly created parameter set.
-            ParameterDictionary tmpParaemters = CreateParameters();
-            int rotationsCount = int.Parse(tmpParaemters["nrot"].Value);
+            int rotationsCount = int.Parse(CreateParameters()["nrot"].Value);
             // "[]" selects every rotation, so with NROT = 3 it becomes "1-3". Other forms only
             // lose their brackets before ParseRange, so "[2]" becomes "2".
             rotation = rotation == "[]" ? String.Format("1-{0}",rotationsCount) : rotation;

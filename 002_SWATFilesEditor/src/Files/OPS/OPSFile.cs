@@ -56,7 +56,6 @@ namespace SWATFilesEditor.Files.OPS
         {
             string[] categoryItems =  parameterInfo.Category.Split(',');
             List<ParameterBinaryOperator> opFilter = new List<ParameterBinaryOperator>();
-            string filterString = "";
             // Items from the fifth onward are filters and must all match. Empty items, such as
             // those from a trailing comma, are skipped.
             if (categoryItems.Length >= 5)
@@ -73,7 +72,6 @@ namespace SWATFilesEditor.Files.OPS
                     try
                     {
                         opFilter.Add(new ParameterBinaryOperator(filter[0], filter[1]));
-                        filterString += (filterString != "" ? " & " + filterItem : filterItem);
                     }
                     catch
                     {
