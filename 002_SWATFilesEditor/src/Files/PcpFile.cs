@@ -124,7 +124,7 @@ namespace SWATFilesEditor.Files
                     line = line.Remove(0, 7);
                     // Each value is 5 wide after the 7-character date. For example, 15 remaining
                     // characters give columns 1 to 3.
-                    for (int i = 1; i <= line.Length / 5; i++)
+                    for (int i = 1; i <= line.Length / parameterLenght; i++)
                     {
                         indexes.Add(i);
                     }
