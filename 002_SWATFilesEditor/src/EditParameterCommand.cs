@@ -61,25 +61,25 @@ namespace SWATFilesEditor
 
          // Parameter names with Brackets in them.. i.e.: SFTMP{1}
 
-         var firstLetter = "";
-         var lastLetter = "";
-         var bracket = "";
+         var namePart = "";
+         var filePart = "";
+         var category = "";
 
          // A brace group counts as the category only when it comes before the first dot, so braces
          // inside the file part are left alone.
          if ((middleExpression.Contains("{")) && (middleExpression.IndexOf("{") < middleExpression.IndexOf(".")))
          {
-            firstLetter = middleExpression.Substring(0, middleExpression.IndexOf("{"));
-            lastLetter = middleExpression.Substring(middleExpression.IndexOf("}") + 1);
+            namePart = middleExpression.Substring(0, middleExpression.IndexOf("{"));
+            filePart = middleExpression.Substring(middleExpression.IndexOf("}") + 1);
             // For "SFTMP{1}.bsn" the category is "{1}", the name part is "SFTMP" and the file
             // parts come from "SFTMP.bsn".
-            bracket = middleExpression.Substring(middleExpression.IndexOf("{"), middleExpression.IndexOf("}") - middleExpression.IndexOf("{") + 1);
+            category = middleExpression.Substring(middleExpression.IndexOf("{"), middleExpression.IndexOf("}") - middleExpression.IndexOf("{") + 1);
          }
 
-         if (bracket != "")
+         if (category != "")
          {
-            fileNameParts = (firstLetter + lastLetter).Split(new char[] { '.' });
-            parameterInfo = new ParameterInfo(firstLetter + bracket);
+            fileNameParts = (namePart + filePart).Split(new char[] { '.' });
+            parameterInfo = new ParameterInfo(namePart + category);
          }
          else
          {

@@ -259,29 +259,29 @@ namespace SWATFilesEditor
                 using (DataTable tbl = new DataTable())
                 {
                     var pars = parameters.ToList().ConvertAll(p => new { ParName = p, Pars = this.GetParameters(p) });
-                    List<Tuple<string, Parameter>> l = new List<Tuple<string, Parameter>>();
+                    List<Tuple<string, Parameter>> namedParameters = new List<Tuple<string, Parameter>>();
                     pars.ForEach(pl =>
                     {
                         // A name that resolves to more than one value throws here, not false,
                         // since a single row can hold only one value.
                         ValidateFilterParameter(pl.ParName, pl.Pars);
-                        l.Add(new Tuple<string, Parameter>(pl.ParName, pl.Pars.Length == 0 ? null : pl.Pars[0]));
+                        namedParameters.Add(new Tuple<string, Parameter>(pl.ParName, pl.Pars.Length == 0 ? null : pl.Pars[0]));
                     }
                     );
                     // Zero matches for any name fails the whole filter before any column is typed
                     // from a missing parameter.
-                    if (l.Exists(p => p.Item2 is null))
+                    if (namedParameters.Exists(p => p.Item2 is null))
                     {
                         return false;
                     }
                     // Float maps to double, Int to int and all others to string, so the filter's
                     // comparisons follow the parameter's declared type.
-                    var cols = l.ConvertAll(p => new DataColumn(p.Item1, p.Item2.ValueType == ParameterValueType.Float ? typeof(double) : (p.Item2.ValueType == ParameterValueType.Integer ? typeof(int) : typeof(string))));
+                    var cols = namedParameters.ConvertAll(p => new DataColumn(p.Item1, p.Item2.ValueType == ParameterValueType.Float ? typeof(double) : (p.Item2.ValueType == ParameterValueType.Integer ? typeof(int) : typeof(string))));
                     tbl.Columns.AddRange(cols.ToArray());
 
                     DataRow row = tbl.NewRow();
 
-                    l.ForEach(p =>
+                    namedParameters.ForEach(p =>
                     {
                         row[p.Item1] = p.Item2.Value;
                     });
@@ -370,21 +370,21 @@ namespace SWATFilesEditor
             {
                 return "";
             }
-            string[] tmp = line.Split(new char[] { '|' });
-            if (tmp.Length > 1)
+            string[] parts = line.Split(new char[] { '|' });
+            if (parts.Length > 1)
             {
-                string tmp1 = tmp[1];
-                if (!string.IsNullOrWhiteSpace(tmp1))
+                string part = parts[1];
+                if (!string.IsNullOrWhiteSpace(part))
                 {
-                    tmp = tmp1.Split(new char[] { ':' });
-                    if (tmp.Length > 1)
+                    parts = part.Split(new char[] { ':' });
+                    if (parts.Length > 1)
                     {
-                        tmp1 = tmp[0];
-                        if (string.IsNullOrWhiteSpace(tmp1))
+                        part = parts[0];
+                        if (string.IsNullOrWhiteSpace(part))
                         {
                             return "";
                         }
-                        return tmp1.Trim();
+                        return part.Trim();
                     }
                 }
             }

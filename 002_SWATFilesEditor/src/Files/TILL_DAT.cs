@@ -59,18 +59,18 @@ namespace SWATFilesEditor.Files
             /// <summary>
             /// The record number is also its 1-based line number. isMock bypasses the bounds check.
             /// </summary>
-            public Till(int fertNumber, IParameterDataSource dataSource, bool isMock = false)
+            public Till(int tillNumber, IParameterDataSource dataSource, bool isMock = false)
             {
                 #region init
                 if (!isMock)
                 {
                     // Accepted numbers are 1 to Lines.Length, inclusive.
-                    if ((fertNumber > dataSource.Lines.Length) || (fertNumber < 1))
+                    if ((tillNumber > dataSource.Lines.Length) || (tillNumber < 1))
                     {
-                        throw new Exception(string.Format("Fertilizer number \"{0}\" does not exist, There are only ({1}) Fertilizer(s) in the database.", fertNumber, dataSource.Lines.Length));
+                        throw new Exception(string.Format("Fertilizer number \"{0}\" does not exist, There are only ({1}) Fertilizer(s) in the database.", tillNumber, dataSource.Lines.Length));
                     }
                 }
-                int lnum = fertNumber;
+                int lnum = tillNumber;
                 #endregion
 
                 #region Table parameters

@@ -157,18 +157,18 @@ namespace SWATFilesEditor.Files.Management
                 }
 
 
-                MgtOperation[] MgtOperations = null;
+                MgtOperation[] operations = null;
 
                 // Each rotation builds its own MgtRotation, which scans the file again for
                 // rotation ends.
                 if (filters.Count < 1)
                 {
-                    MgtOperations = new MgtRotation(index, this).GetOperations(operationType);
+                    operations = new MgtRotation(index, this).GetOperations(operationType);
                 }
                 else
-                    MgtOperations = new MgtRotation(index, this).GetOperations(operationType, filters.ToArray());
-                if (MgtOperations != null)
-                    foreach (MgtOperation operation in MgtOperations)
+                    operations = new MgtRotation(index, this).GetOperations(operationType, filters.ToArray());
+                if (operations != null)
+                    foreach (MgtOperation operation in operations)
                     {
                         // GetParameter throws when the operation type lacks the name. One
                         // mismatched name therefore aborts the whole collection instead of

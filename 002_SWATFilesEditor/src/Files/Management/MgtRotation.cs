@@ -55,10 +55,10 @@ namespace SWATFilesEditor.Files.Management
                 // The operation code is read at column 17, two characters wide. A blank or
                 // non-numeric code makes int.Parse throw.
                 Parameter p = new Parameter(dataSource, i, 17, "i2");
-                int a = int.Parse(p.Value);
-                if (a == type)
+                int code = int.Parse(p.Value);
+                if (code == type)
                 {
-                    #region [CODE R0802] Parameter Test on Operations (Each Operation has its own Condition Lable e.g. HUSC, days, husc
+                    #region Parameter Test on Operations (Each Operation has its own Condition Lable e.g. HUSC, days, husc
                     MgtOperation operation = MgtOperation.CreateOperation(i, dataSource);
                     bool acceptOperation = true;
                     if (filterCondition.Length != 0)
