@@ -4,7 +4,7 @@ using Xunit;
 namespace SWAT.Tests
 {
     /// <summary>
-    /// Job L1: parsing an edit command.
+    /// Parsing an edit command.
     /// </summary>
     public class EditParameterCommandTests
     {

@@ -9,7 +9,7 @@ using OpsType = SWATFilesEditor.Files.OPS.Operations.OperationType;
 namespace SWAT.Tests
 {
     /// <summary>
-    /// Jobs L5 to L10: table, climate, management and operation records, listings and filters.
+    /// Table, climate, management and operation records, listings and filters.
     /// </summary>
     public class RecordTests
     {

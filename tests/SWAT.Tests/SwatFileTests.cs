@@ -9,7 +9,7 @@ using Xunit;
 namespace SWAT.Tests
 {
     /// <summary>
-    /// Jobs L2 to L4 and L11 to L13: opening, reading, writing, saving and validating files.
+    /// Opening, reading, writing, saving and validating files.
     /// </summary>
     public class SwatFileTests
     {
